@@ -1,0 +1,5 @@
+/// <summary>
+/// The data of a level.
+/// </summary>
+public class LevelData {
+}
