@@ -46,12 +46,11 @@ public class MainMenuManager : SingeltonBase<MainMenuManager> {
 	System.Collections.IEnumerator CheckAdLoad ()
 	{
 		yield return new WaitForSeconds (1.0f);
-		// The bool cast uses Unity's object test, which is false for both null and destroyed
-		// objects.
-		if (waitingBG == null && (bool)FindObjectOfType<TapdaqBGEnablingScript>()) {
+		// Unity's object test is false for both null and destroyed objects.
+		if (waitingBG == null && FindObjectOfType<TapdaqBGEnablingScript>()) {
 			waitingBG = FindObjectOfType<TapdaqBGEnablingScript> ().gameObject;
 		}
-		if ((bool)waitingBG) {
+		if (waitingBG) {
 			waitingBG.SetActive (false);
 		}
 	}
@@ -196,7 +195,7 @@ public class MainMenuManager : SingeltonBase<MainMenuManager> {
 
 	public void hideTapdaqAd ()
 	{
-		if ((bool)FindObjectOfType<TGBTapdaqHandler>()) {
+		if (FindObjectOfType<TGBTapdaqHandler>()) {
 			FindObjectOfType<TGBTapdaqHandler> ().CloseMenuAd ();
 		}
 	}

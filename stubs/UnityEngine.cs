@@ -17,7 +17,7 @@ namespace UnityEngine
 			return Engine.ActiveComponents ().OfType<T> ().FirstOrDefault ();
 		}
 
-		public static explicit operator bool (Object o)
+		public static implicit operator bool (Object o)
 		{
 			return o != null;
 		}
