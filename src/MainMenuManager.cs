@@ -174,7 +174,7 @@ public class MainMenuManager : SingeltonBase<MainMenuManager> {
 	public	void OnIAPGetCoins()
 	{
 		IAPHandler		=	IAPScreen.GetComponent<IAPScreenManager>();
-		IAPHandler.CoinsPanel.InAnimation();;
+		IAPHandler.CoinsPanel.InAnimation();
 		IAPHandler.CoinsButton.OutAnimation();
 		IAPHandler.CashButton.OutAnimation();
 		MenuAct _menu	=	new MenuAct();
